@@ -1,0 +1,34 @@
+using UnityEngine;
+
+/// <summary>
+/// The gem count saved under "gema" indexes Books (size 5) and Gems (size 4), so it must stay in
+/// 0..3 before an increment.
+/// </summary>
+public class CenterBook : MonoBehaviour {
+
+	public ComenzarJuego aux;
+	
+	public GameObject[] Books = new GameObject[5];
+	public GameObject[] Gems = new GameObject[4];
+	
+	void Start (){
+		Books[PlayerPrefs.GetInt("gema")].SetActive(true);
+	}
+	void OnTriggerEnter(Collider other) {
+		if(other.tag == "mago"){
+			ComenzarJuego.RayPause = false;
+			
+			int gema = PlayerPrefs.GetInt("gema");
+			Books[gema].SetActive(false);
+			Gems[gema].SetActive(true);
+			gema++;
+			print(gema);
+			// At gema 4 this shows the last book; a fifth trigger would index past Gems.
+			Books[gema].SetActive(true);
+			PlayerPrefs.SetInt("gema",gema);
+			PlayerPrefs.SetString("JuegoGanado", " ");
+			aux.Play();
+			aux.Reactivar();
+		}
+    }
+}
