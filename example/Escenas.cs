@@ -162,7 +162,7 @@ public static class Escenas {
 		var menuUpgrade = N("MenuUpgrade", ui, 0, 0, false);
 		var menuFinal = N("MenuFinal", ui, 0, 0, false);
 		var opciones = N("Opciones", ui, 0, 0, false);
-		rayo.OroInicial = 100;
+		rayo.OroInicial = 300;
 		rayo.Supgrade = menuUpgrade.AddComponent<SpriteRenderer>();
 		rayo.Sprfinal = menuFinal.AddComponent<SpriteRenderer>();
 		rayo.MenuUpgrade = menuUpgrade;
@@ -199,10 +199,15 @@ public static class Escenas {
 		var balaHielo = hielo.transform.GetChild(1).GetComponent<ControlTower>().Bullet;
 		balaHielo.GetComponent<Bullet>().Daño = 2;
 		balaHielo.GetComponent<Bullet>().DelayDestruction = 10;
+		balaHielo.GetComponent<Bullet>().AOE = true;
+		balaHielo.collider.radius = 40;
 		var congelar = balaHielo.AddComponent<BulletFreeze>();
 		congelar.EnemyLayer = 10;
 		congelar.colorfreez = new Color(0, 0.5f, 1);
-		aturdir.transform.GetChild(1).GetComponent<ControlTower>().Bullet.AddComponent<BulletStun>().EnemyLayer = 10;
+		var controlAturdir = aturdir.transform.GetChild(1).GetComponent<ControlTower>();
+		controlAturdir.DelayBullet = 2;
+		controlAturdir.Bullet.GetComponent<Bullet>().DelayDestruction = 1.5f;
+		controlAturdir.Bullet.AddComponent<BulletStun>().EnemyLayer = 10;
 		var balaArea = area.transform.GetChild(1).GetComponent<ControlTower>().Bullet;
 		balaArea.GetComponent<Bullet>().AOE = true;
 		balaArea.GetComponent<Bullet>().Explosion = N("Explosion", balaArea, 0, 0, false);
@@ -276,7 +281,7 @@ public static class Escenas {
 		Pintar(N("Modelo", control.Bullet), Color.white);
 		var bala = control.Bullet.AddComponent<Bullet>();
 		bala.Daño = 15;
-		bala.speed = 300;
+		bala.speed = 800;
 		bala.LayerEnemy = 10;
 		bala.DelayDestruction = 0.4f;
 		t.AddComponent<StateTower>().state = control;

@@ -67,9 +67,9 @@ public static class Host {
 		}
 	}
 
-	// An active object by name or by path.
+	// An active object by name or by (the end of) its path.
 	public static GameObject Find(string name) {
-		return Engine.objects.FirstOrDefault(o => o.activeInHierarchy && (o.name == name || Path(o) == name));
+		return Engine.objects.FirstOrDefault(o => o.activeInHierarchy && (o.name == name || ("/" + Path(o)).EndsWith("/" + name)));
 	}
 	static string Path(GameObject o) {
 		return o.transform.parent == null ? o.name : Path(o.transform.parent.gameObject) + "/" + o.name;

@@ -49,7 +49,7 @@ public class BulletFreeze : MonoBehaviour {
 		yield return new WaitForSeconds(3f);	
 		for(int i = 0 ; i < Targets.Count ; i++){
 			if(Targets[0] != null){
-				Targets[0].GetComponent<MovMesh>().speed = Targets[i].GetComponent<MovMesh>().TrueSpeed;
+				Targets[0].GetComponent<MovMesh>().speed = Targets[0].GetComponent<MovMesh>().TrueSpeed;
 				Targets[0].GetComponent<MovMesh>().Cuerpo.renderer.material.color = Targets[0].GetComponent<MovMesh>().TrueColor;
 				if(Targets[0].GetComponent<NavMeshAgent>().enabled){
 					Targets[0].GetComponent<MovMesh>().Start();

@@ -50,11 +50,10 @@ public class HpTransform : MonoBehaviour {
 		if(NuevoHp!=null)
 		{
 		Object.Destroy(NuevoHp.gameObject);
-		// The kill count and the gold are only granted when NuevoHp is set. The grandparent must
-		// hold WaveActive.
+		}
+		// Every death counts the kill and pays the reward. The grandparent must hold WaveActive.
 		transform.parent.transform.parent.GetComponent<WaveActive>().EnemyDestroy++;
 		 RayTower.TotalGold+=Reward;
-		}
 		// ControlTower drops enemies by this name.
 		gameObject.name="dead";//cambiae el nombre para que el ControlTower lo destruya de la lista de enemigos
 		
