@@ -22,12 +22,10 @@ namespace UnityEngine {
 	public struct Vector2 {
 		public float x, y;
 		public Vector2(float x, float y) { this.x = x; this.y = y; }
-		public override string ToString() { return string.Format("({0:0.##}, {1:0.##})", x, y); }
 	}
 
 	public struct Quaternion {
 		public Vector3 eulerAngles;
-		public static Quaternion identity { get { return new Quaternion(); } }
 		public static Quaternion Euler(Vector3 e) { return new Quaternion { eulerAngles = e }; }
 		// Unity's order: around z, then x, then y.
 		public static Vector3 operator *(Quaternion q, Vector3 v) {
