@@ -145,8 +145,7 @@ public static class Escenas {
 			new CreateWaves.Matriz { Element = new[] { conLinea, conBarra } },
 			new CreateWaves.Matriz { Element = new[] { conBarra } } };
 
-		var vidas = N("Vidas", ui).AddComponent<UILabel>();
-		vidas.gameObject.AddComponent<ShowLife>();
+		N("Vidas", ui).AddComponent<UILabel>().gameObject.AddComponent<ShowLife>();
 		N("Oro", ui).AddComponent<UILabel>().gameObject.AddComponent<ShowMoney>();
 		N("Tiempo", ui).AddComponent<UILabel>().gameObject.AddComponent<ShowTimeWAVE>().time = oleadas;
 		var etiqueta = N("Oleada", ui);
@@ -304,7 +303,7 @@ public static class Escenas {
 
 	static void Premium() {
 		var musica = Camara();
-		var segundo = Nivel("Nivel2", musica, N("Fin", null, 0, 0, false), false, out _);
+		var segundo = Nivel("Nivel2", musica, N("Final", null, 0, 0, false), false, out _);
 		Nivel("Nivel1", musica, segundo, true, out _);
 	}
 

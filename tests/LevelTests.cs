@@ -9,6 +9,12 @@ public class LevelTests : Juego {
 		return Run("press Gestor Tower" + torre, "point " + casilla, "press Gestor ActivarMenu", "press Gestor Construir");
 	}
 	static GameObject Creep(int n) { return O("Wave1").transform.GetChild(n).gameObject; }
+	// Loads "Forest" and takes a basic tower on 300 380 through both upgrades to final tower N.
+	static void Final(int torre) {
+		Run("load Forest");
+		Construir(1, "300 380");
+		Run("click 300 380", "press Gestor UpgradeTower", "click 300 380", "press Gestor MultiUpgrade" + torre);
+	}
 	static string Oro() { return C<UILabel>("Oro").text; }
 	static void Esperar(System.Func<bool> hasta) {
 		for (int i = 0; i < 1000 && !hasta(); i++) Run("wait 0.02");
@@ -102,9 +108,7 @@ public class LevelTests : Juego {
 
 	[Fact]
 	public void L4_L8_TooLittleGoldBuildsAndUpgradesNothing() {
-		Run("load Forest");
-		Construir(1, "300 380");
-		Run("click 300 380", "press Gestor UpgradeTower", "click 300 380", "press Gestor MultiUpgrade1");
+		Final(1);
 		Construir(1, "300 220");
 		Run("click 300 220", "press Gestor UpgradeTower");
 		Assert.Equal("40", Oro());
@@ -130,9 +134,7 @@ public class LevelTests : Juego {
 
 	[Fact]
 	public void L5_AMissileFliesToItsAimFirst() {
-		Run("load Forest");
-		Construir(1, "300 380");
-		Run("click 300 380", "press Gestor UpgradeTower", "click 300 380", "press Gestor MultiUpgrade1");
+		Final(1);
 		Esperar(() => O("TorreMisil(Clone)/Torreta/Bala"));
 		var bala = C<Bullet>("TorreMisil(Clone)/Torreta/Bala");
 		Assert.Equal("Blanco", bala.Target.name);
@@ -224,9 +226,7 @@ public class LevelTests : Juego {
 
 	[Fact]
 	public void L11_FreezeSlowsAndTintsCreepsForFourSeconds() {
-		Run("load Forest");
-		Construir(1, "300 380");
-		Run("click 300 380", "press Gestor UpgradeTower", "click 300 380", "press Gestor MultiUpgrade2");
+		Final(2);
 		var creep = Creep(0).GetComponent<MovMesh>();
 		Esperar(() => creep.speed < 60);
 		Assert.Equal(30, creep.GetComponent<NavMeshAgent>().speed);
@@ -244,9 +244,7 @@ public class LevelTests : Juego {
 
 	[Fact]
 	public void L11_StunStopsTheCreepForStunedTime() {
-		Run("load Forest");
-		Construir(1, "300 380");
-		Run("click 300 380", "press Gestor UpgradeTower", "click 300 380", "press Gestor MultiUpgrade3");
+		Final(3);
 		var creep = Creep(0);
 		Esperar(() => !creep.GetComponent<NavMeshAgent>().enabled);
 		float x = creep.transform.position.x;
