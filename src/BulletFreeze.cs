@@ -21,12 +21,11 @@ public class BulletFreeze : MonoBehaviour {
 			// VelTargets runs parallel to Targets, same index per enemy.
 			VelTargets.Add(other.GetComponent<MovMesh>().TrueSpeed);
 			Targets.Add(other.gameObject);               
+			StartCoroutine("Freez");
 		}
     }
 	void Update(){
 	    MiniMov();
-		// Started every frame, so several coroutines overlap and all run the restore.
-		StartCoroutine("Freez");
 		       
 	}
 	
@@ -47,15 +46,16 @@ public class BulletFreeze : MonoBehaviour {
 		yield return new WaitForSeconds(1f);	
 		this.collider.enabled = false;
 		yield return new WaitForSeconds(3f);	
-		for(int i = 0 ; i < Targets.Count ; i++){
+		while(Targets.Count > 0){
 			if(Targets[0] != null){
 				Targets[0].GetComponent<MovMesh>().speed = Targets[0].GetComponent<MovMesh>().TrueSpeed;
 				Targets[0].GetComponent<MovMesh>().Cuerpo.renderer.material.color = Targets[0].GetComponent<MovMesh>().TrueColor;
 				if(Targets[0].GetComponent<NavMeshAgent>().enabled){
 					Targets[0].GetComponent<MovMesh>().Start();
 				}
-				Targets.Remove(Targets[0]);
 			}
+			Targets.Remove(Targets[0]);
+			VelTargets.RemoveAt(0);
 		}
 		
 	}

@@ -24,9 +24,8 @@ public class BulletStun : MonoBehaviour {
 	
 	void Update () {
 		if(stuned){
-			// stuned is never cleared, so a new coroutine starts every frame once something is
-			// hit.
 			StartCoroutine("stunear");
+			stuned = false;
 		}
 	}
 	IEnumerator stunear(){

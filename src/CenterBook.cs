@@ -15,7 +15,8 @@ public class CenterBook : MonoBehaviour {
 		Books[PlayerPrefs.GetInt("gema")].SetActive(true);
 	}
 	void OnTriggerEnter(Collider other) {
-		if(other.tag == "mago"){
+		// Only the walk that ComenzarJuego starts after a first win counts; it set RayPause.
+		if(other.tag == "mago" && ComenzarJuego.RayPause){
 			ComenzarJuego.RayPause = false;
 			
 			int gema = PlayerPrefs.GetInt("gema");
@@ -23,7 +24,7 @@ public class CenterBook : MonoBehaviour {
 			Gems[gema].SetActive(true);
 			gema++;
 			print(gema);
-			// At gema 4 this shows the last book; a fifth trigger would index past Gems.
+			// After the fourth win this shows the last book, Books[4].
 			Books[gema].SetActive(true);
 			PlayerPrefs.SetInt("gema",gema);
 			PlayerPrefs.SetString("JuegoGanado", " ");

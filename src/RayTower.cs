@@ -32,10 +32,11 @@ public class RayTower : MonoBehaviour {
 
 	void Awake ()
 	{
-		// These counters are static and survive scene loads, so Awake resets them on each load.
+		// These statics survive scene loads, so Awake resets them on each load.
 		Vidas=30;
 		WavesReady = 0; 
 		FinishWaves = 0;
+		RayPause = false;
 	}
 
 	void Start () 

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -16,6 +17,9 @@ public class LevelTests : Juego {
 		Run("click 300 380", "press Gestor UpgradeTower", "click 300 380", "press Gestor MultiUpgrade" + torre);
 	}
 	static string Oro() { return C<UILabel>("Oro").text; }
+	static IEnumerable<MovMesh> Vivos() {
+		return Engine.objects.Select(o => o.GetComponent<MovMesh>()).Where(m => m && m.gameObject.activeInHierarchy && m.name != "dead").ToList();
+	}
 	static void Esperar(System.Func<bool> hasta) {
 		for (int i = 0; i < 1000 && !hasta(); i++) Run("wait 0.02");
 	}
@@ -236,10 +240,24 @@ public class LevelTests : Juego {
 		Run("wait 0.4");
 		Assert.Equal(60, creep.speed);
 		Assert.Equal(new Color(1, 0, 0), creep.Cuerpo.renderer.material.color);
-		Run("wait 20");
-		var bala = C<BulletFreeze>("TorreHielo(Clone)/Torreta/Bala");
-		foreach (var mov in Engine.objects.Select(o => o.GetComponent<MovMesh>()).Where(m => m && m.gameObject.activeInHierarchy && m.name != "dead"))
-			if (bala == null || !bala.Targets.Contains(mov.gameObject)) Assert.Equal(mov.TrueSpeed, mov.speed);
+		// Each creep gets its own halved speed for 4 s at most, and creeps that come later are
+		// frozen too.
+		var congelados = new HashSet<string>();
+		var frio = new Dictionary<MovMesh, float>();
+		for (int i = 0; i < 1000; i++) {
+			Run("wait 0.02");
+			foreach (var mov in Vivos()) {
+				Assert.Contains(mov.speed, new[] { mov.TrueSpeed, mov.TrueSpeed / 2 });
+				if (mov.speed == mov.TrueSpeed) {
+					frio.Remove(mov);
+					continue;
+				}
+				congelados.Add(mov.transform.parent.name + "/" + mov.name);
+				frio[mov] = frio.GetValueOrDefault(mov) + 0.02f;
+				Assert.True(frio[mov] < 4.05f);
+			}
+		}
+		Assert.Contains("Wave2/Creep4", congelados);
 	}
 
 	[Fact]
@@ -253,6 +271,15 @@ public class LevelTests : Juego {
 		Assert.False(creep.GetComponent<Animator>().enabled);
 		Run("wait 0.5");
 		Assert.True(creep.transform.position.x > x);
+		// Every later stun lasts StunedTime too.
+		var parados = new Dictionary<MovMesh, float>();
+		for (int i = 0; i < 400; i++) {
+			Run("wait 0.02");
+			foreach (var mov in Vivos()) {
+				if (!mov.GetComponent<NavMeshAgent>().enabled) parados[mov] = parados.GetValueOrDefault(mov) + 0.02f;
+				else if (parados.Remove(mov, out float t)) Assert.InRange(t, 0.95f, 1.05f);
+			}
+		}
 	}
 
 	[Fact]
@@ -267,7 +294,13 @@ public class LevelTests : Juego {
 		float x = O("Creep0").transform.position.x;
 		Run("wait 0.5");
 		Assert.True(O("Creep0").transform.position.x > x);
+		Run("press Gestor MostrarOptions");
 		Assert.Contains("Scene: Menu", Run("press Gestor BackMenuJuego"));
+		// Back in a level, taps work again.
+		Run("load Forest");
+		Construir(1, "300 380");
+		Run("click 300 380");
+		Assert.NotNull(O("MenuUpgrade"));
 	}
 
 	[Fact]

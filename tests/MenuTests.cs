@@ -47,6 +47,10 @@ public class MenuTests : Juego {
 		Assert.NotNull(O("MenuPrincipal"));
 		Assert.Equal(400, O("Mago").transform.position.x);
 		Assert.NotNull(O("Libro0"));
+		// Walking across the book with no win gives no gem.
+		Run("press Juego Play", "click 100 550", "wait 2.4", "click 700 50", "wait 3.5");
+		Assert.Equal(0, PlayerPrefs.GetInt("gema"));
+		Assert.NotNull(O("Libro0"));
 	}
 
 	[Fact]
