@@ -95,9 +95,8 @@ public class ControlTower : MonoBehaviour
 		}
 		if(RotatePlayer && Target!=null)//evita que el tanke rote al cambiar de posicion de disparo
 		{
-		// 57.29578 converts radians to degrees. Atan2(dx, dz) is the yaw around Y, so a target
-		// straight along +x gives 90.
-		angle = Mathf.Atan2(Target.transform.position.x-transform.position.x,Target.transform.position.z-transform.position.z) * 57.29578f;
+		// Atan2(dx, dz) is the yaw around Y, so a target straight along +x gives 90 degrees.
+		angle = Mathf.Atan2(Target.transform.position.x-transform.position.x,Target.transform.position.z-transform.position.z) * Mathf.Rad2Deg;
 		transform.eulerAngles = new Vector3(transform.eulerAngles.x,angle,transform.eulerAngles.z);
 		
 		}
