@@ -2,28 +2,15 @@ using UnityEngine;
 
 
 namespace Vuforia {
-  // Vuforia.BackgroundPlaneBehaviour
+// These subclasses add no logic. All behaviour comes from the Vuforia abstract bases, and
+// they exist so the components can be attached.
 
 public class BackgroundPlaneBehaviour : BackgroundPlaneAbstractBehaviour {
-        /// <summary>
-        /// These subclasses add no logic. All behaviour comes from the Vuforia abstract bases, and
-        /// they exist so the components can be attached.
-        /// </summary>
-        public BackgroundPlaneBehaviour() {
-        }
 }
-
-  // Vuforia.CloudRecoBehaviour
 
 public class CloudRecoBehaviour : CloudRecoAbstractBehaviour {
-        public CloudRecoBehaviour() {
-        }
 }
 
-  // Vuforia.CylinderTargetBehaviour
-
 public class CylinderTargetBehaviour : CylinderTargetAbstractBehaviour {
-        public CylinderTargetBehaviour() {
-        }
 }
 }
