@@ -4,7 +4,7 @@ using Xunit;
 
 public class ARTests : Juego {
 	[Fact]
-	public void V1_InTargetFollowsTheTargetsStatus() {
+	public void InTargetFollowsTheTargetsStatus() {
 		Run("load VuforiaBook", "track found");
 		Assert.True(DefaultTrackableEventHandler.InTarget);
 		Run("track lost");
@@ -17,7 +17,7 @@ public class ARTests : Juego {
 	}
 
 	[Fact]
-	public void V2_TheOpenedBookShowsTheLevelWhileTracked() {
+	public void TheOpenedBookShowsTheLevelWhileTracked() {
 		Run("load VuforiaBook", "track found", "click 400 300", "wait 1.5");
 		Assert.Equal("Abrir", C<Animation>("book").playing);
 		Assert.False(O("book").collider.enabled);
@@ -34,7 +34,7 @@ public class ARTests : Juego {
 	}
 
 	[Fact]
-	public void V3_TheFlashButtonTogglesTheTorch() {
+	public void TheFlashButtonTogglesTheTorch() {
 		Run("load VuforiaBook");
 		Assert.Contains("torch on", Run("press Main Camera Flash"));
 		Assert.True(CameraDevice.Instance.torch);
@@ -43,7 +43,7 @@ public class ARTests : Juego {
 	}
 
 	[Fact]
-	public void V4_TheARCameraAndTargetCarryTheirBehaviours() {
+	public void TheARCameraAndTargetCarryTheirBehaviours() {
 		Run("load VuforiaBook");
 		Assert.NotNull(C<BackgroundPlaneBehaviour>("Main Camera"));
 		Assert.NotNull(C<CloudRecoBehaviour>("Main Camera"));

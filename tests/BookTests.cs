@@ -3,7 +3,7 @@ using Xunit;
 
 public class BookTests : Juego {
 	[Fact]
-	public void B1_TheMonsterBookOpensTurnsAndCloses() {
+	public void TheMonsterBookOpensTurnsAndCloses() {
 		Run("load Monstruos", "click 400 300", "wait 0.6");
 		Assert.Equal("Abrir", C<Animation>("book").playing);
 		Assert.NotNull(O("Hoja2"));
@@ -27,7 +27,7 @@ public class BookTests : Juego {
 	}
 
 	[Fact]
-	public void B2_PagesTurnOneAtATimeAndStopAtBothEnds() {
+	public void PagesTurnOneAtATimeAndStopAtBothEnds() {
 		Run("load Monstruos", "press Paginas BackPag");
 		Assert.NotNull(O("Pagina0"));
 		Run("press Paginas NextPag");

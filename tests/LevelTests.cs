@@ -25,7 +25,7 @@ public class LevelTests : Juego {
 	}
 
 	[Fact]
-	public void L1_WavesAreLabelledCountedDownAndStartedInTurn() {
+	public void WavesAreLabelledCountedDownAndStartedInTurn() {
 		Run("load Forest", "wait 0.1");
 		Assert.Equal("Wave:1/2", C<UILabel>("Oleada").text);
 		Assert.True(C<UILabel>("Oleada").color.a < 1);
@@ -42,7 +42,7 @@ public class LevelTests : Juego {
 	}
 
 	[Fact]
-	public void L2_CreepsAtTheEndCostLivesUntilTheLoseMenuAndRestart() {
+	public void CreepsAtTheEndCostLivesUntilTheLoseMenuAndRestart() {
 		Run("load Castle", "wait 16");
 		Assert.Null(O("Creep0"));
 		Assert.True(RayTower.Vidas < 30);
@@ -57,7 +57,7 @@ public class LevelTests : Juego {
 	}
 
 	[Fact]
-	public void L3_AFirstWinSavesTheLevelAndTheMenuAdvancesTheGem() {
+	public void AFirstWinSavesTheLevelAndTheMenuAdvancesTheGem() {
 		Run("load Forest");
 		Construir(1, "300 380");
 		Construir(1, "300 220");
@@ -67,7 +67,7 @@ public class LevelTests : Juego {
 	}
 
 	[Fact]
-	public void L3_AReplayedWinLeavesTheMenuAsItWas() {
+	public void AReplayedWinLeavesTheMenuAsItWas() {
 		PlayerPrefs.SetInt("Desert", 1);
 		Run("load Desert");
 		Construir(1, "300 380");
@@ -79,7 +79,7 @@ public class LevelTests : Juego {
 	}
 
 	[Fact]
-	public void L3_APremiumWinShowsTheNextLevel() {
+	public void APremiumWinShowsTheNextLevel() {
 		Run("load Premium");
 		Construir(1, "300 380");
 		Construir(1, "300 220");
@@ -90,7 +90,7 @@ public class LevelTests : Juego {
 	}
 
 	[Fact]
-	public void L4_TheGhostFollowsThePointerAndBuildsOnATile() {
+	public void TheGhostFollowsThePointerAndBuildsOnATile() {
 		Run("load Water", "press Gestor Tower1", "point 600 500");
 		Assert.Equal(600, O("Fantasma1").transform.position.x);
 		Assert.Equal(500, O("Fantasma1").transform.position.z);
@@ -111,7 +111,7 @@ public class LevelTests : Juego {
 	}
 
 	[Fact]
-	public void L4_L8_TooLittleGoldBuildsAndUpgradesNothing() {
+	public void TooLittleGoldBuildsAndUpgradesNothing() {
 		Final(1);
 		Construir(1, "300 220");
 		Run("click 300 220", "press Gestor UpgradeTower");
@@ -125,7 +125,7 @@ public class LevelTests : Juego {
 	}
 
 	[Fact]
-	public void L5_ATowerShootsTheFirstCreepInRange() {
+	public void ATowerShootsTheFirstCreepInRange() {
 		Run("load Forest");
 		Construir(1, "300 380");
 		Run("wait 5.6");
@@ -137,7 +137,7 @@ public class LevelTests : Juego {
 	}
 
 	[Fact]
-	public void L5_AMissileFliesToItsAimFirst() {
+	public void AMissileFliesToItsAimFirst() {
 		Final(1);
 		Esperar(() => O("TorreMisil(Clone)/Torreta/Bala"));
 		var bala = C<Bullet>("TorreMisil(Clone)/Torreta/Bala");
@@ -149,7 +149,7 @@ public class LevelTests : Juego {
 	}
 
 	[Fact]
-	public void L6_ADamagedCreepShrinksItsBarAndPaysOnDeath() {
+	public void ADamagedCreepShrinksItsBarAndPaysOnDeath() {
 		Run("load Forest");
 		Construir(1, "300 380");
 		Esperar(() => Creep(0).GetComponent<HpTransform>().HpActual % 30 > 0);
@@ -167,7 +167,7 @@ public class LevelTests : Juego {
 	}
 
 	[Fact]
-	public void L7_TowerMenusShowTheSpriteAndWriteTheSlidersBack() {
+	public void TowerMenusShowTheSpriteAndWriteTheSlidersBack() {
 		Run("load Forest");
 		Construir(1, "300 380");
 		Construir(2, "380 380");
@@ -188,7 +188,7 @@ public class LevelTests : Juego {
 	}
 
 	[Fact]
-	public void L8_UpgradesReplaceTheTower() {
+	public void UpgradesReplaceTheTower() {
 		Run("load Forest");
 		Construir(1, "300 380");
 		Run("click 300 380", "press Gestor UpgradeTower");
@@ -203,7 +203,7 @@ public class LevelTests : Juego {
 	}
 
 	[Fact]
-	public void L9_SellingRefundsAndRemovesTheTower() {
+	public void SellingRefundsAndRemovesTheTower() {
 		Run("load Forest");
 		Construir(1, "300 380");
 		Run("click 300 380", "press Gestor SellTower");
@@ -212,7 +212,7 @@ public class LevelTests : Juego {
 	}
 
 	[Fact]
-	public void L10_SupportTowersBoostTheirNeighboursUntilSold() {
+	public void SupportTowersBoostTheirNeighboursUntilSold() {
 		Run("load Forest");
 		Construir(1, "380 380");
 		Construir(2, "300 380");
@@ -229,7 +229,7 @@ public class LevelTests : Juego {
 	}
 
 	[Fact]
-	public void L11_FreezeSlowsAndTintsCreepsForFourSeconds() {
+	public void FreezeSlowsAndTintsCreepsForFourSeconds() {
 		Final(2);
 		var creep = Creep(0).GetComponent<MovMesh>();
 		Esperar(() => creep.speed < 60);
@@ -261,7 +261,7 @@ public class LevelTests : Juego {
 	}
 
 	[Fact]
-	public void L11_StunStopsTheCreepForStunedTime() {
+	public void StunStopsTheCreepForStunedTime() {
 		Final(3);
 		var creep = Creep(0);
 		Esperar(() => !creep.GetComponent<NavMeshAgent>().enabled);
@@ -283,7 +283,7 @@ public class LevelTests : Juego {
 	}
 
 	[Fact]
-	public void L12_OptionsPauseAndSetTheMusic() {
+	public void OptionsPauseAndSetTheMusic() {
 		Run("load Forest", "wait 5", "press Gestor MostrarOptions");
 		Assert.Equal(0, Time.timeScale);
 		Assert.Null(O("Nivel/Mapa"));
@@ -304,7 +304,7 @@ public class LevelTests : Juego {
 	}
 
 	[Fact]
-	public void L13_CreateWavesSpawnsItsRowsOnDemand() {
+	public void CreateWavesSpawnsItsRowsOnDemand() {
 		Run("load Forest", "wait 6.1");
 		Assert.Single(O("Generador").transform.children);
 		Run("wait 5");

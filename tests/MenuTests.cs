@@ -3,7 +3,7 @@ using Xunit;
 
 public class MenuTests : Juego {
 	[Fact]
-	public void M1_PlayHidesTheMenuAndMakesThePiecesTappable() {
+	public void PlayHidesTheMenuAndMakesThePiecesTappable() {
 		Run("click 100 550", "wait 0.5");
 		Assert.Equal(400, O("Mago").transform.position.x);
 		Assert.Equal(2, O("Forest").layer);
@@ -15,14 +15,14 @@ public class MenuTests : Juego {
 	}
 
 	[Fact]
-	public void M2_TappingAPieceWalksToItsDestinationAndLoadsTheLevel() {
+	public void TappingAPieceWalksToItsDestinationAndLoadsTheLevel() {
 		string s = Run("press Juego Play", "click 700 50", "wait 6");
 		Assert.Contains("Scene: Water", s);
 		Assert.Equal("Water", Application.loadedLevelName);
 	}
 
 	[Fact]
-	public void M3_AFirstWinWalksTheCharacterToTheBookAndAdvancesTheGem() {
+	public void AFirstWinWalksTheCharacterToTheBookAndAdvancesTheGem() {
 		PlayerPrefs.SetString("JuegoGanado", "Forest");
 		Run("load Menu");
 		Assert.Equal(new Vector3(100, 0, 550).ToString(), O("Mago").transform.position.ToString());
@@ -40,7 +40,7 @@ public class MenuTests : Juego {
 	}
 
 	[Fact]
-	public void M3_APremiumOrReplayedWinShowsTheMenu() {
+	public void APremiumOrReplayedWinShowsTheMenu() {
 		PlayerPrefs.SetString("JuegoGanado", "Premium");
 		Run("load Menu", "wait 1");
 		Assert.Equal(" ", PlayerPrefs.GetString("JuegoGanado"));
@@ -54,17 +54,17 @@ public class MenuTests : Juego {
 	}
 
 	[Fact]
-	public void M4_TappingTheBookLoadsTheARScene() {
+	public void TappingTheBookLoadsTheARScene() {
 		Assert.Contains("Scene: VuforiaBook", Run("press Juego Play", "click 400 420"));
 	}
 
 	[Fact]
-	public void M5_PremiumOpensTheStorePage() {
+	public void PremiumOpensTheStorePage() {
 		Assert.Contains("OpenURL https://play.google.com/store/apps/details?id=", Run("press Juego GoToPremium"));
 	}
 
 	[Fact]
-	public void M6_GoSceneButtonsLoadTheirSceneOrQuit() {
+	public void GoSceneButtonsLoadTheirSceneOrQuit() {
 		PlayerPrefs.SetString("JuegoGanado", "Water");
 		Assert.Contains("Scene: Monstruos", Run("press MenuPrincipal/Monstruos OnClick"));
 		Assert.Equal(" ", PlayerPrefs.GetString("JuegoGanado"));
@@ -74,7 +74,7 @@ public class MenuTests : Juego {
 	}
 
 	[Fact]
-	public void M7_JumpDownIsTrueOnlyInsideTheJumpTrigger() {
+	public void JumpDownIsTrueOnlyInsideTheJumpTrigger() {
 		Run("press Juego Play", "click 100 550", "wait 1.5");
 		Assert.True(C<Animator>("Mago").GetBool("JumpDown"));
 		Run("wait 1");
@@ -82,7 +82,7 @@ public class MenuTests : Juego {
 	}
 
 	[Fact]
-	public void M8_SceneryMoves() {
+	public void SceneryMoves() {
 		Run("wait 1");
 		Assert.Equal(90, O("Molino").transform.eulerAngles.y, 0);
 		Assert.Equal(0.1f * Time.time, C<Renderer>("Agua").material.GetTextureOffset("_BumpMap").x, 3);
