@@ -43,8 +43,7 @@ public class ComenzarJuego : MonoBehaviour {
 			}
 			if (string.Equals(PlayerPrefs.GetString("JuegoGanado"),"Desert")){
 			 Destino3.collider.enabled = false;
-			 Vector3 aux = Destino3.transform.position;
-			 print(aux.x.ToString());
+			 print(Destino3.transform.position.x.ToString());
 			 Personaje.SetActive(false);
 			 Personaje.transform.position = Destino3.transform.position;
 			 Personaje.SetActive(true);

@@ -36,8 +36,7 @@ public class HpTransform : MonoBehaviour {
 			
 		  aux.x=NuevoHp.GetComponent<LinerRender2>().Longitud;
 		  // For example, a full length of 2 with 30 of 100 life left gives a bar of 0.6.
-		  float temp = aux.x * HpActual / HpTotal;//longitud completa de la barra de vida * la vida actual del enemigo /la vida total del enemigo
-		  aux.x=temp;
+		  aux.x=aux.x * HpActual / HpTotal;//longitud completa de la barra de vida * la vida actual del enemigo /la vida total del enemigo
 		  NuevoHp.GetComponent<LinerRender2>().PosB.transform.localPosition=aux;//construye la barra de vida completa
 		}
 	 
