@@ -12,9 +12,7 @@ public abstract class Juego {
 	protected Juego() {
 		PlayerPrefs.DeleteAll();
 		ComenzarJuego.RayPause = false;
-		RayTower.RayPause = false;
 		DefaultTrackableEventHandler.InTarget = false;
-		Time.timeScale = 1;
 		Run();
 	}
 
